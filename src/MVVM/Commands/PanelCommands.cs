@@ -31,12 +31,13 @@ namespace REngineer_Panel.MVVM.Commands
             openFileDialog.CheckPathExists = true;
             try
             {
-                // Cancelling the dialog also takes this branch and shows the failure message.
-                if (openFileDialog.ShowDialog() == DialogResult.OK && File.Exists(openFileDialog.FileName))
+                // Cancelling the dialog adds nothing and shows nothing.
+                if (openFileDialog.ShowDialog() != DialogResult.OK) return;
+                if (File.Exists(openFileDialog.FileName))
                 {
-                    // Exact string match, so the same path in different letter case is added
-                    // twice.
-                    if (RPrograms.Programs.Any(x => x.FullPath == openFileDialog.FileName)) return;
+                    // Windows paths are not case-sensitive, so letter case is ignored here.
+                    if (RPrograms.Programs.Any(x => string.Equals(x.FullPath, openFileDialog.FileName,
+                            StringComparison.OrdinalIgnoreCase))) return;
                     RPrograms.Programs.Add(new DebugProgram(openFileDialog.FileName));
                     SaveManager.SavePrograms(RPrograms.Programs.ToList());
                 }
