@@ -15,8 +15,9 @@ namespace REngineer_Panel.MVVM.About.Commands
         private static void LinkOpen(object parameter)
         {
             if (parameter is not string target) return;
-            // Any string is handed to the shell, which opens it with its associated handler.
-            Process.Start(target);
+            // Any string is handed to the shell, which opens it with its associated handler;
+            // UseShellExecute is false by default on .NET, so it is set here.
+            Process.Start(new ProcessStartInfo(target) { UseShellExecute = true });
         }
     }
 }
