@@ -44,7 +44,8 @@ namespace REngineer_Panel
             {
                 var stream = Application.GetResourceStream(
                     new Uri("pack://application:,,,/Icon.ico"))?.Stream;
-                // With no Icon.ico resource this yields null and the tray icon has no image.
+                // Icon.ico ships as a Resource; without it GetResourceStream throws IOException and
+                // the window cannot open.
                 return stream is not null ? new System.Drawing.Icon(stream) : null!;
             }
         }
