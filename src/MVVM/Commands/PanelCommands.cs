@@ -57,8 +57,7 @@ namespace REngineer_Panel.MVVM.Commands
             // Shows a new window of the same type as the parameter, which needs a public
             // parameterless constructor.
             if (parameter is not Window window) return;
-            var instance = Activator.CreateInstance(window.GetType());
-            if (instance is Window target)
+            if (Activator.CreateInstance(window.GetType()) is Window target)
                 target.ShowDialog();
         }
     }

@@ -50,7 +50,7 @@ namespace REngineer_Panel.MVVM.Interface
                 var centerPixel = _image.GetPixel(_image.Width / 2, _image.Height / 2);
                 // Flips the RGB bits of the centre pixel for a contrasting colour, e.g. 0xFF102030
                 // becomes FFEFDFCF, and alpha is then dropped.
-                var colorHex = ((uint)(0xFFFFFF ^ centerPixel.ToArgb())).ToString("X8");
+                var colorHex = (0xFFFFFF ^ centerPixel.ToArgb()).ToString("X8");
                 return ColorConverter.ConvertFromString("#" + colorHex) is Color color
                     ? new SolidColorBrush(Color.FromRgb(color.R, color.G, color.B))
                     : new SolidColorBrush(Colors.Black);
