@@ -59,12 +59,12 @@ namespace REngineer_Panel.MVVM.Interface
         private static BitmapImage ConvertBitmap(System.Drawing.Image bitmap)
         {
             // The stream is not disposed; BitmapImage reads it only when it is used.
-            MemoryStream image = new();
-            bitmap?.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+            MemoryStream stream = new();
+            bitmap?.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
             BitmapImage bitmapImage = new();
             bitmapImage.BeginInit();
-            image.Seek(0, SeekOrigin.Begin);
-            bitmapImage.StreamSource = image;
+            stream.Seek(0, SeekOrigin.Begin);
+            bitmapImage.StreamSource = stream;
             bitmapImage.EndInit();
             return bitmapImage;
         }
